@@ -50,6 +50,9 @@ public class LightsTests : Engine
         PlayerLoop.Frame();
         Assert.Equal(new Color(1, 0, 0, 1), Emission(lights.LeftLight));
         Assert.Equal(new Color(1, 0, 0, 1), Emission(lights.RightLight));
+        car.brakePedalUI.input = 1;
+        PlayerLoop.Run(0.9f);
+        Assert.False(reverse.isPlaying);
     }
 
     [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's rendering, sound and device parts (UnityEngine). Nothing is drawn
-// or heard: renderers keep their material, audio sources say whether they play, and a vibration or
-// log line is printed.
+// or heard: renderers keep their material and its colours, audio sources say whether they play,
+// and a vibration is printed.
 using System;
 using System.Collections.Generic;
 
@@ -9,7 +9,6 @@ namespace UnityEngine
     public class Material : Object
     {
         Dictionary<string, Color> colors = new Dictionary<string, Color>();
-        List<string> keywords = new List<string>();
 
         public void SetColor(string name, Color value)
         {
@@ -26,12 +25,6 @@ namespace UnityEngine
 
         public void EnableKeyword(string keyword)
         {
-            keywords.Add(keyword);
-        }
-
-        public bool IsKeywordEnabled(string keyword)
-        {
-            return keywords.Contains(keyword);
         }
     }
 
@@ -120,11 +113,6 @@ namespace UnityEngine
     {
         public static void DrawRay(Vector3 start, Vector3 direction)
         {
-        }
-
-        public static void Log(object message)
-        {
-            Console.WriteLine(message);
         }
     }
 
