@@ -182,6 +182,7 @@ public class LevelTests : Engine
         Assert.Equal(1, Count("Heyzap interstitial ad shown"));
         Assert.True(gui.GameOverPanel.activeSelf);
         Assert.False(gui.Rccpre.activeSelf || controller.steeringWheelControl);
+        Assert.False(gui.Cars[0].activeSelf || gui.PauseButt.activeSelf);
         Assert.Equal(0, AudioListener.volume);
     }
 

@@ -86,8 +86,10 @@ public class MenuTests : Engine
         Button select = selection.SelectButton.GetComponent<Button>();
         Assert.True(select.interactable);
         Assert.False(selection.Level5.activeSelf);
+        Assert.Equal(-20, selection.CarSelection.position.x, 3);
         selection.NextCar();
         PlayerLoop.Frame();
+        Assert.Equal(-40, selection.CarSelection.position.x, 3);
         Assert.False(select.interactable);
         Assert.True(selection.Level9.activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt("Car"));

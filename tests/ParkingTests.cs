@@ -60,7 +60,7 @@ public class ParkingTests : Engine
     }
 
     [Fact]
-    public void AnotherColliderInAZoneOrLeavingItClearsParked()
+    public void AnotherColliderInAZoneKeepsParkedAndLeavingClearsIt()
     {
         StartLevel();
         ParkingDetect zone = spot.FirstCollider.GetComponent<ParkingDetect>();
@@ -73,9 +73,6 @@ public class ParkingTests : Engine
         cone.AddComponent<BoxCollider>();
         cone.transform.position = zone.transform.position;
         PlayerLoop.Run(0.05f);
-        Assert.False(zone.Parked);
-        cone.SetActive(false);
-        PlayerLoop.Frame();
         Assert.True(zone.Parked);
         car.transform.position = Vector3.zero;
         PlayerLoop.Frame();

@@ -69,6 +69,10 @@ public class TrafficTests : Engine
         ai.transform.position = new Vector3(0, 0, 19);
         PlayerLoop.Frame();
         Assert.Equal(2, ai.currentPathObj);
+        Assert.False(ai.GetComponent<Rigidbody>().isKinematic);
+        ai.transform.position = new Vector3(0, 0, 39);
+        PlayerLoop.Frame();
+        Assert.Equal(2, ai.currentPathObj);
         Assert.True(ai.GetComponent<Rigidbody>().isKinematic);
         Assert.All(ai.Wheel, w => Assert.False(w.GetComponent<AIWheelScript>().enabled));
     }

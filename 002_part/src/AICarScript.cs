@@ -81,10 +81,11 @@ public class AICarScript : MonoBehaviour {
 		if (relativeVector.magnitude <= distFromPath) {
 			currentPathObj++;
 
-			// When the index reaches the last waypoint, the car is frozen and the four Wheel
+			// When the car reaches the last waypoint, it is frozen there and the four Wheel
 			// visuals stop. Wheel needs four entries that each have AIWheelScript.
-			if (currentPathObj == path.Count - 1) {
+			if (currentPathObj == path.Count) {
 
+				currentPathObj = path.Count - 1;
 				GetComponent<Rigidbody> ().isKinematic = true;
 
 				for (int i = 0; i < 4; i++) {
@@ -124,6 +125,7 @@ public class AICarScript : MonoBehaviour {
 			wheelRL.motorTorque = 0;
 			wheelRR.motorTorque = 0;
 			wheelRL.brakeTorque = decellarationSpeed;
+			wheelRR.brakeTorque = decellarationSpeed;
 		}
 
 	}

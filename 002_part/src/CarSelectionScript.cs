@@ -24,6 +24,8 @@ public class CarSelectionScript : MonoBehaviour
     {
         
         InitialPosition = CarSelection.position;
+        // Counter keeps the car chosen before the scene load, so the row starts on that car.
+        CarSelection.position = new Vector3(InitialPosition.x - 20 * Counter, InitialPosition.y, InitialPosition.z);
         LevelSelectionPanel.SetActive(false);
         Level5.SetActive(false);
         Level9.SetActive(false);

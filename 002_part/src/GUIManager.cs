@@ -101,12 +101,13 @@ public class GUIManager: MonoBehaviour
 			ActiveCar.SetActive (true);
 			GameOverPanel.SetActive (false);
 		}
-		// Runs after the game-over block, so its PauseButt and car state win each frame.
+		// Runs after the game-over block. A completed level hides PauseButt and the car; the else
+		// branch shows them only while the game is not over.
 		if (ParkingSpot.LevelComp)
 		{
 			PauseButt.SetActive (false);
 			ActiveCar.SetActive (false);
-		} else
+		} else if (!TouchDetect.ShowGameOver)
 		{
 			PauseButt.SetActive (true);
 			LevelComplete.SetActive (false);

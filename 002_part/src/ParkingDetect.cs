@@ -12,8 +12,8 @@ public class ParkingDetect : MonoBehaviour
     }
 
     /// <summary>
-    /// Unity calls this for every collider inside the zone each physics step, so any non-Player
-    /// overlap clears Parked.
+    /// Unity calls this for every collider inside the zone each physics step. Only the Player sets
+    /// Parked, and only its leaving clears it, so other overlaps leave Parked as it is.
     /// </summary>
     void OnTriggerStay(Collider col)
     {
@@ -23,10 +23,6 @@ public class ParkingDetect : MonoBehaviour
             Arrow.SetActive(false);
             Here.SetActive(false);
             Parked = true;
-        }
-        else
-        {
-            Parked = false;
         }
     }
 

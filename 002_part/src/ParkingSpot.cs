@@ -113,8 +113,8 @@ public class ParkingSpot : MonoBehaviour
         if (DoRematch == false && FillImage.fillAmount == 1 )
         {
 
-            // Unity Ads is tried first and Heyzap only when Unity is not ready. The Once flags
-            // allow each network one show per scene.
+            // Unity Ads is tried first and Heyzap only when Unity is not ready. Showads allows one
+            // ad per scene.
             if (Showads == true)
             {
                if( Advertisement.IsReady())
@@ -136,6 +136,7 @@ public class ParkingSpot : MonoBehaviour
                        print("Ad2");
                        HZVideoAd.show("default");
                        ShowAdmobOnce = false;
+                       Showads = false;
                    }
                    
                }
