@@ -26,8 +26,8 @@ public class CameraRotation : MonoBehaviour {
 	void Update () {
         
             transform.LookAt(Truck);
-            // Orbits at 30 degrees per second only while OnlyOnce is false. Falsify sets it back 3
-            // seconds after a press, so one press turns about 90 degrees.
+            // Orbits at 30 degrees per second only while OnlyOnce is false. StopOrbit sets it back
+            // 3 seconds after a press, so one press turns about 90 degrees.
             if (!OnlyOnce)
             {
                 transform.RotateAround(Truck.position, Vector3.up, 30 * Time.deltaTime);
@@ -67,7 +67,7 @@ public class CameraRotation : MonoBehaviour {
             
             
                 OnlyOnce = false;
-                Invoke("Falsify", 3);
+                Invoke("StopOrbit", 3);
             Rccmain.SetActive(false);
             gameObject.GetComponent<Camera>().enabled = true;
 
@@ -82,7 +82,7 @@ public class CameraRotation : MonoBehaviour {
         }
     }
 
-    void Falsify()
+    void StopOrbit()
     {
         OnlyOnce = true;
     }

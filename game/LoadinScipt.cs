@@ -6,7 +6,7 @@ public class LoadinScipt : MonoBehaviour {
     {
         // Invoke counts scaled time, so the 5-second delay only elapses once timeScale is 1 again.
         Time.timeScale = 1;
-        Invoke("fgfd", 5f);
+        Invoke("LoadLevelScene", 5f);
     }
 	
 	
@@ -17,7 +17,7 @@ public class LoadinScipt : MonoBehaviour {
     /// <summary>
     /// The scene is loaded by name, so "LEVEL1" must be a scene in the build.
     /// </summary>
-    void fgfd()
+    void LoadLevelScene()
     {
         print("main");
         Application.LoadLevel("LEVEL1");
