@@ -19,14 +19,14 @@ public class GUIManager: MonoBehaviour
 	public GameObject[] Cars;
 	GameObject ActiveCar;
 	bool 	ShowAds;
-	bool ShowAdmobOnce,ShowUnityOnce;
+	bool ShowHeyzapOnce,ShowUnityOnce;
 	 bool once;
 	// Use this for initialization
 	void Start ()
 	{	 
 		once = true;
 			ShowAds = true;		
-			ShowAdmobOnce = true;
+			ShowHeyzapOnce = true;
 			ShowUnityOnce = true;
 				SetActiveOnce = true;
 
@@ -138,17 +138,17 @@ public class GUIManager: MonoBehaviour
 	public void Pause ()
 	{
 		// The video ad shows at most once per scene load, because Resume resets ShowAds but not
-		// ShowAdmobOnce.
+		// ShowHeyzapOnce.
 		if (ShowAds)
 		{	
 			
 			
 			if (HZVideoAd.isAvailable ("default"))
 			{
-				if (ShowAdmobOnce)
+				if (ShowHeyzapOnce)
 				{
 					HZVideoAd.show ("default");
-					ShowAdmobOnce = false;
+					ShowHeyzapOnce = false;
 				}
 				ShowAds = false;
 			}

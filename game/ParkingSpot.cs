@@ -31,7 +31,7 @@ public class ParkingSpot : MonoBehaviour
     public bool Adtogle;
 
     bool ShowUnityOnce;
-    bool ShowAdmobOnce;
+    bool ShowHeyzapOnce;
 
     bool Showads;
 
@@ -57,7 +57,7 @@ public class ParkingSpot : MonoBehaviour
         LevelComplete.SetActive(false);
         SetActiveOnce = true;
 
-        ShowAdmobOnce = true;
+        ShowHeyzapOnce = true;
         Showads = true;
 
         Adtogle = false;
@@ -131,11 +131,11 @@ public class ParkingSpot : MonoBehaviour
                 }
                else if (Showads == true && HZVideoAd.isAvailable("default") == true)
                {
-                   if (ShowAdmobOnce == true)
+                   if (ShowHeyzapOnce == true)
                    {
                        print("Ad2");
                        HZVideoAd.show("default");
-                       ShowAdmobOnce = false;
+                       ShowHeyzapOnce = false;
                        Showads = false;
                    }
                    

@@ -33,7 +33,7 @@ public class ParkingSpot1 : MonoBehaviour
     bool Adtogle;
 
     bool ShowUnityOnce;
-    bool ShowAdmobOnce;
+    bool ShowHeyzapOnce;
 
     bool Showads;
 
@@ -62,7 +62,7 @@ public class ParkingSpot1 : MonoBehaviour
         HZVideoAd.fetch("default");
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", false);
         ShowUnityOnce = true;
-        ShowAdmobOnce = true;
+        ShowHeyzapOnce = true;
        
 	}
 	
@@ -122,10 +122,10 @@ public class ParkingSpot1 : MonoBehaviour
                 }
                 else if (Showads == true && HZVideoAd.isAvailable("default") == true)
                 {
-                    if (ShowAdmobOnce == true)
+                    if (ShowHeyzapOnce == true)
                     {
                         HZVideoAd.show("default");
-                        ShowAdmobOnce = false;
+                        ShowHeyzapOnce = false;
                         Showads = false;
                     }
 
