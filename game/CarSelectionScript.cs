@@ -128,8 +128,7 @@ public class CarSelectionScript : MonoBehaviour
         CounterStrike();
         // Cars sit 20 units apart along x. Example: the third car, Counter 2, is at -40 from the
         // start. After the fifth car, both position and Counter return to the start.
-        Vector3 temp = new Vector3(CarSelection.position.x - 20, CarSelection.position.y, CarSelection.position.z);
-        CarSelection.position = temp;
+        CarSelection.position = new Vector3(CarSelection.position.x - 20, CarSelection.position.y, CarSelection.position.z);
         if (Counter > 4)
         {
             CarSelection.position = InitialPosition;

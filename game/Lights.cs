@@ -30,7 +30,7 @@ public class Lights : MonoBehaviour
         RightLight.GetComponent<Renderer>().material.EnableKeyword("_EMISSION");
         PreColor = LeftLight.GetComponent<Renderer>().material.GetColor("_EmissionColor");
 
-        FinalColor = new Color(1f, 0f, 0f, 1);
+        FinalColor = Color.red;
         // The alpha is 0.1. This is the colour used while the brake is held.
         FinalReverseColor = new Color(0.85f, 0.17f, 0.18f, 0.1f);
         Timer = 1;
