@@ -4,9 +4,9 @@ using UnityEngine;
 /// units.
 /// </summary>
 public class CollisionAvoidance : MonoBehaviour {
-    RaycastHit NotHit;
-    RaycastHit NotHit2;
-    RaycastHit NotHit3;
+    RaycastHit Hit;
+    RaycastHit Hit2;
+    RaycastHit Hit3;
     public Transform Eye;
     public Transform Eye2;
     public Transform Eye3;
@@ -22,10 +22,10 @@ public class CollisionAvoidance : MonoBehaviour {
         Debug.DrawRay(Eye3.transform.position, Eye3.transform.forward);
         // The eyes are tried in order, and only the first ray that hits anything is tag-checked. A
         // hit on any other tag leaves isKinematic as it was.
-        if (Physics.Raycast(Eye.transform.position, Eye.transform.forward, out NotHit, 4))
+        if (Physics.Raycast(Eye.transform.position, Eye.transform.forward, out Hit, 4))
         {
 
-            if (NotHit.collider.gameObject.tag == "Traffic" || NotHit.collider.gameObject.tag == "ForkLift")
+            if (Hit.collider.gameObject.tag == "Traffic" || Hit.collider.gameObject.tag == "ForkLift")
             {
                 gameObject.GetComponent<Rigidbody>().isKinematic = true;
                 print("done");
@@ -33,17 +33,17 @@ public class CollisionAvoidance : MonoBehaviour {
             }
 
         }
-        else if (Physics.Raycast(Eye2.transform.position, Eye2.transform.forward, out NotHit2, 4))
+        else if (Physics.Raycast(Eye2.transform.position, Eye2.transform.forward, out Hit2, 4))
         {
-            if (NotHit2.collider.gameObject.tag == "Traffic" || NotHit2.collider.gameObject.tag == "ForkLift")
+            if (Hit2.collider.gameObject.tag == "Traffic" || Hit2.collider.gameObject.tag == "ForkLift")
             {
                 gameObject.GetComponent<Rigidbody>().isKinematic = true;
                 print("2done");
             }
         }
-        else if (Physics.Raycast(Eye3.transform.position, Eye3.transform.forward, out NotHit3, 4))
+        else if (Physics.Raycast(Eye3.transform.position, Eye3.transform.forward, out Hit3, 4))
         {
-            if (NotHit3.collider.gameObject.tag == "Traffic" || NotHit3.collider.gameObject.tag == "ForkLift")
+            if (Hit3.collider.gameObject.tag == "Traffic" || Hit3.collider.gameObject.tag == "ForkLift")
             {
                 gameObject.GetComponent<Rigidbody>().isKinematic = true;
                 print("2done");

@@ -1,4 +1,4 @@
-// J9-J11 of shared/JOBS.md: the parking sign, damage and crashes, and the level's UI.
+// The parking sign, damage and crashes, and the level's UI.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// J13 of shared/JOBS.md: the cars' brake lights and reverse sound, driven by the pedal controls.
+// The cars' brake lights and reverse sound, driven by the pedal controls.
 using UnityEngine;
 using Xunit;
 

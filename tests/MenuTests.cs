@@ -1,5 +1,5 @@
-// J1-J6 of shared/JOBS.md: the main menu, car and level choice, the loading screen and the level
-// start, through the game's own scenes.
+// The main menu, car and level choice, the loading screen and the level start, through the game's
+// own scenes.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

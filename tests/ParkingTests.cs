@@ -1,5 +1,4 @@
-// J7-J8 of shared/JOBS.md: parking in a two-zone spot (level 1 of the game's scene) and in a
-// four-zone spot.
+// Parking in a two-zone spot (level 1 of the game's scene) and in a four-zone spot.
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;

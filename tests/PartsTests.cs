@@ -1,4 +1,4 @@
-// J14-J16 of shared/JOBS.md: the cameras, the small parts and the ads.
+// The cameras, the small parts and the ads.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// J12 of shared/JOBS.md: traffic cars that follow a path, their wheels, and what holds them.
+// Traffic cars that follow a path, their wheels, and what holds them.
 using UnityEngine;
 using Xunit;
 
